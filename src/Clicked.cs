@@ -17,13 +17,13 @@ public class Clicked : UnityEngine.MonoBehaviour {
             if (UnityEngine.Input.touchCount > 0) {
                 if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Began) {
                     UnityEngine.Debug.Log(((object)("Entrei")));
-                    this.checkTouch(((object)((UnityEngine.Vector3)(UnityEngine.Input.GetTouch(0).position))));
+                    this.checkTouch((UnityEngine.Vector3)UnityEngine.Input.GetTouch(0).position);
                 }
             }
         } else {
             if (this.platform == UnityEngine.RuntimePlatform.WindowsPlayer) {
                 if (UnityEngine.Input.GetMouseButtonDown(0)) {
-                    this.checkTouch(((object)(UnityEngine.Input.mousePosition)));
+                    this.checkTouch(UnityEngine.Input.mousePosition);
                 }
             }
         }
@@ -35,17 +35,17 @@ public class Clicked : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void checkTouch(object pos) {
         UnityEngine.Debug.Log(((object)("test")));
-        UnityEngine.Vector3 v = (UnityEngine.Camera.main.ScreenToWorldPoint(((UnityEngine.Vector3)(pos))));
+        UnityEngine.Vector3 v = UnityEngine.Camera.main.ScreenToWorldPoint((UnityEngine.Vector3)pos);
         UnityEngine.Debug.Log(((object)(v)));
         UnityEngine.Vector2 p = new UnityEngine.Vector2(v.x, v.y);
         UnityEngine.Debug.Log(((object)(p)));
         UnityEngine.Collider2D hit = Physics2D.OverlapPoint(p);
         UnityEngine.Debug.Log(((object)(hit)));
         // DontRequireReceiver lets objects without a Clicked handler be hit without an error.
-        if (((UnityEngine.Object)(hit)) != null) {
+        if (hit != null) {
             UnityEngine.Debug.Log(((object)("Estou no Log")));
-            UnityEngine.Debug.Log(((object)(((UnityEngine.Component)(((UnityEngine.Component)(hit)).transform)).gameObject.name)));
-            ((UnityEngine.Component)(((UnityEngine.Component)(hit)).transform)).gameObject.SendMessage("Clicked", 0, UnityEngine.SendMessageOptions.DontRequireReceiver);
+            UnityEngine.Debug.Log(hit.transform.gameObject.name);
+            hit.transform.gameObject.SendMessage("Clicked", 0, UnityEngine.SendMessageOptions.DontRequireReceiver);
         }
         return;
     }
