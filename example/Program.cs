@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 
 Scene.Build();
-for (float t = 0; t < float.Parse(args[0]); t += 0.02f) Player.Frame(0.02f);
+for (float t = 0, end = float.Parse(args[0]); t < end; t += 0.02f) Player.Frame(0.02f);
 foreach (var xy in args.Skip(1).Select(a => a.Split(','))) Scene.Click(float.Parse(xy[0]), float.Parse(xy[1]));
 
 public static class Scene {
